@@ -20,14 +20,14 @@ namespace mmFundamental
     /// found in the command line, or GetValue which can be used to retrieve a given value out of
     /// the dictionary based upon a string key index.
     /// </summary>
-    class CommandLineParcer
+    public class CommandLineParcer
     {
         #region Inner Class Parser
         /// <summary>
         /// Splits the text once in the constructor; every lookup afterwards reads only the
         /// resulting dictionary.
         /// </summary>
-        private class Parser
+        public class Parser
         {
             #region Internal Variables
             private Dictionary<string, string> m_commandList = new Dictionary<string, string>();

@@ -1,4 +1,5 @@
 namespace mmConsole.InventoryUpdateService {
+    using mmFundamental.InventoryUpdateService;
     
     
     /// <remarks/>

@@ -1,0 +1,9 @@
+namespace mmConsole
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+        }
+    }
+}
