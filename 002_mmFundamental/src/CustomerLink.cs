@@ -83,10 +83,10 @@ namespace mmFundamental
         static private string m_merchantMagicSqlConnectionString;
 
         /// <summary>
-        /// Connects to a named SQL Server instance on the local machine using Windows
-        /// authentication. This differs from the connection string passed to SyncronizeDatabase.
+        /// Read from the library's MerchantMagicConnectionString setting. This differs from the
+        /// connection string passed to SyncronizeDatabase.
         /// </summary>
-        static private string m_connectionString = @"server=" + Environment.MachineName + @"\Cervelle ;database=MerchantMagic;Trusted_Connection=yes;Connect timeout=25";
+        static private string m_connectionString = Properties.Settings.Default.MerchantMagicConnectionString;
         private BackgroundWorker m_processEntries;
         private ProductAudit m_productAudit=new ProductAudit ();
         private ProductAuditTx m_productAuditTx = new ProductAuditTx();
