@@ -17,7 +17,8 @@ namespace mmTests
         /// </summary>
         public static string Create(string file, string extraSql = "")
         {
-            File.Delete(file);
+            foreach (string part in new[] { "", "-wal", "-shm" })
+                File.Delete(file + part);
             string connectionString = "Data Source=" + file;
             using (DbConnection connection = DbProviderFactories.GetFactory("System.Data.SqlServerCe.3.5").CreateConnection())
             {

@@ -384,6 +384,8 @@ namespace mmFundamental
             // escapes this method and is caught by the outer handler in DoWork, which ends the
             // batch.
             transactionType = (int)GetTransactionType(productAudit.TransactionType.Value);
+            // Normal, with InvalidCount and InvalidPrice or-ed in below for out-of-bounds values.
+            productItemTx.TxType = (int)TXTYPE.Normal;
             int xAdjustment;
             if (null != productAudit.AdjustNew)
             {
@@ -443,9 +445,6 @@ namespace mmFundamental
             productItemTx.ProductAudit_ID = transactionNumber;
             productItemTx.TxDateTime = DateTime.Now;
             productItemTx.TxResponce = "Unknown";
-            // This assignment overwrites the InvalidCount and InvalidPrice bits set above, so
-            // TxType is always stored as Normal. Flags set earlier do not survive past this line.
-            productItemTx.TxType = (int)TXTYPE.Normal;
             productItemTx.TxNumber = storeInfo.transactionCount;
 
             string exceptionMessage = string.Empty;

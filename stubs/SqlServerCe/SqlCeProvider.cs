@@ -23,15 +23,16 @@ namespace System.Data.SqlServerCe
 
     public sealed class SqlCeConnection : DbConnection
     {
-        // Milliseconds that a statement waits for a lock held by another connection to the same file.
-        const int BusyTimeout = 30000;
-
         internal SqliteConnection Inner = new SqliteConnection();
 
+        /// <summary>
+        /// Opened in WAL mode, so a connection that is still reading rows does not keep another
+        /// from committing.
+        /// </summary>
         public override string ConnectionString
         {
             get { return Inner.ConnectionString; }
-            set { Inner.ConnectionString = value; }
+            set { Inner.ConnectionString = value + ";Journal Mode=WAL"; }
         }
 
         public override string Database { get { return Inner.Database; } }
@@ -47,9 +48,10 @@ namespace System.Data.SqlServerCe
         public override void Open()
         {
             Inner.Open();
+            // A statement waits up to 30 s for a lock that another connection to the file holds.
             using (var pragma = Inner.CreateCommand())
             {
-                pragma.CommandText = "PRAGMA busy_timeout = " + BusyTimeout;
+                pragma.CommandText = "PRAGMA busy_timeout = 30000";
                 pragma.ExecuteNonQuery();
             }
         }
