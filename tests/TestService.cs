@@ -24,6 +24,8 @@ namespace mmTests
                 var client = (ClientSection)ConfigurationManager.GetSection("system.serviceModel/client");
                 InventoryUpdate.Stores.Add("MM1");
                 s_host = new ServiceHost(typeof(InventoryUpdate));
+                // Served on WCF's own threads, not on the synchronisation context of the test that opens it.
+                s_host.Description.Behaviors.Find<ServiceBehaviorAttribute>().UseSynchronizationContext = false;
                 s_host.AddServiceEndpoint(typeof(IInventoryUpdate), new BasicHttpBinding { HostNameComparisonMode = HostNameComparisonMode.Exact }, client.Endpoints[0].Address);
                 s_host.Open();
             }
