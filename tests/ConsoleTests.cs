@@ -39,8 +39,11 @@ namespace mmTests
                 console.OutputDataReceived += (sender, e) => { lock (output) output.AppendLine(e.Data); };
                 console.BeginOutputReadLine();
                 console.StandardInput.WriteLine("command=RunStartupJobs");
-                for (int wait = 0; wait < 600 && !output.ToString().Contains("2 of 2 records sent"); wait++)
-                    Thread.Sleep(100);
+                WaitFor(output, "2 of 2 records sent");
+                console.StandardInput.WriteLine("command=LogLevel level=Debug");
+                new mmDbServiceDataContext(db).ExecuteCommand("INSERT INTO ProductAudit (ID, Barcode, TransactionType, Price, AdjustNew) VALUES (3, 'A3', 2, 1, 1)");
+                console.StandardInput.WriteLine("command=Refresh");
+                WaitFor(output, "1 of 1 records sent");
                 console.StandardInput.WriteLine("command=Bogus");
                 console.StandardInput.Close();
                 Assert.True(console.WaitForExit(30000));
@@ -48,10 +51,19 @@ namespace mmTests
                 Assert.Equal(0, console.ExitCode);
             }
 
-            Assert.Equal(new long?[] { 1, 2 }, new mmDbServiceDataContext(db).ProductAuditTxes.Select(tx => tx.ProductAudit_ID).ToArray());
-            Assert.Equal(new[] { "4006381333931", "4006381333948" }, InventoryUpdate.Received.Select(line => line.EAN));
+            var recorded = new mmDbServiceDataContext(db);
+            Assert.Equal(new long?[] { 1, 2, 3 }, recorded.ProductAuditTxes.Select(tx => tx.ProductAudit_ID).ToArray());
+            Assert.Equal(new[] { "4006381333931", "4006381333948", "A3" }, InventoryUpdate.Received.Select(line => line.EAN));
+            // Debug messages reach the database only after the LogLevel command.
+            Assert.Contains(recorded.EventLogs, row => row.Loglevel == (int)LOG.Debug && row.Description == "Sending");
             Assert.Contains("Warning - Command Unknown command: command=Bogus", output.ToString());
             Assert.DoesNotContain("Failed", output.ToString());
+        }
+    
+        static void WaitFor(StringBuilder output, string text)
+        {
+            for (int wait = 0; wait < 600 && !output.ToString().Contains(text); wait++)
+                Thread.Sleep(100);
         }
     }
 }

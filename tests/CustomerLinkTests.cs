@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Configuration;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using InventoryUpdateService;
@@ -137,6 +139,31 @@ namespace mmTests
 
             Assert.True(done.Cancelled);
             Assert.True(Recorded(db).Length < 20);
+        }
+    
+        [Fact]
+        public void SyncronizeDatabaseLogsEachFailedStepAndCompletes()
+        {
+            Prepare("");
+            var errors = new List<string>();
+            CustomEventHandler listener = e => { if ((int)LOG.Error == e.ELogLevel) lock (errors) errors.Add(e.Message); };
+            var finished = new ManualResetEvent(false);
+            var link = new CustomerLink("MM1", true, 0, 1000000m, 1000000, 0);
+            link.SyncronizeDatabaseCompleted += (sender, e) => finished.Set();
+            Log.LogEvent += listener;
+            try
+            {
+                link.SyncronizeDatabase(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), "Provider=SQLOLEDB.1");
+                Assert.True(finished.WaitOne(60000));
+            }
+            finally
+            {
+                Log.LogEvent -= listener;
+            }
+
+            Assert.Equal(2, errors.Count);
+            Assert.EndsWith("SyncronizeDatabase SetNetFileDir Failed", errors[0].TrimEnd());
+            Assert.EndsWith("SyncronizeDatabase Syncronize Failed", errors[1].TrimEnd());
         }
     }
 }

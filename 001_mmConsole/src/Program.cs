@@ -24,7 +24,7 @@ namespace mmConsole
 
             m_customerLink = new CustomerLink(Settings.Default.StoreNumber, Settings.Default.SendPrice, Settings.Default.WebServiceRetryCount,
                 Settings.Default.MaxValidPrice, Settings.Default.MaxValidCount, Settings.Default.MaxRecordSend);
-            m_customerLink.SyncronizeDatabaseCompleted += (sender, e) => m_customerLink.ProcessEntries();
+            m_customerLink.SyncronizeDatabaseCompleted += (sender, e) => ProcessEntries();
             m_cycle = new Timer(state => SyncronizeDatabase());
             StartCycle();
 
@@ -36,9 +36,18 @@ namespace mmConsole
             StopCycle();
         }
 
+        // The cycle's timer, the completion of a run and the typed commands call CustomerLink from
+        // different threads; one at a time, a worker that is already busy is seen as busy.
         static void SyncronizeDatabase()
         {
-            m_customerLink.SyncronizeDatabase(Settings.Default.NetDir, Settings.Default.MerchantMagicSqlConnectionStringBde);
+            lock (m_customerLink)
+                m_customerLink.SyncronizeDatabase(Settings.Default.NetDir, Settings.Default.MerchantMagicSqlConnectionStringBde);
+        }
+
+        static void ProcessEntries()
+        {
+            lock (m_customerLink)
+                m_customerLink.ProcessEntries();
         }
 
         static void StartCycle()
@@ -100,7 +109,7 @@ namespace mmConsole
                     }
                     break;
                 case CustomCommands.Refresh:
-                    m_customerLink.ProcessEntries();
+                    ProcessEntries();
                     return;
                 case CustomCommands.RunStartupJobs:
                     SyncronizeDatabase();
