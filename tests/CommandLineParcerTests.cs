@@ -22,8 +22,11 @@ namespace mmTests
         [Fact]
         public void QuotedValueComesBackWhole()
         {
-            var parser = new CommandLineParcer.Parser("get=status output=\"/opt/my output dir\" x=1");
+            // The documented format, with spaces around the equal sign.
+            var parser = new CommandLineParcer.Parser("get = status output = \"/opt/my output dir\" x=1");
 
+            Assert.True(parser.ContainsKey("get"));
+            Assert.Equal("status", parser.GetValue("get"));
             Assert.Equal("/opt/my output dir", parser.GetValue("output"));
             Assert.Equal("1", parser.GetValue("x"));
         }

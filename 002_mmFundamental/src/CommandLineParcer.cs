@@ -178,9 +178,8 @@ namespace mmFundamental
                     nextPos = str.IndexOfAny(eqSign);
                     if (-1 != nextPos)
                     {
-                        // The key keeps any trailing spaces, so "get = status" stores the key "get
-                        // " with the space.
-                        string name = str.Substring(0, nextPos);
+                        // Trailing spaces are dropped, so "get = status" stores the key "get".
+                        string name = str.Substring(0, nextPos).TrimEnd(new char[] { ' ' });
 
                         // remove processed name
                         str = str.Remove(0, nextPos);
