@@ -64,5 +64,20 @@ namespace mmTests
             Assert.Contains("EntryType: " + (int)System.Diagnostics.EventLogEntryType.Warning, entry);
             Assert.Contains("no such table", entry);
         }
+
+        [Fact]
+        public void FailedDatabaseWriteDoesNotHoldUpLaterOnes()
+        {
+            // The trigger refuses a category longer than its NVarChar(50) column, as SQL Server does.
+            mmDbServiceDataContext db = Db.Initialize(TestDatabase.Create("log.sdf",
+                "CREATE TRIGGER CategoryTooLong BEFORE INSERT ON EventLog WHEN length(NEW.Category) > 50 BEGIN SELECT RAISE(ABORT, 'too long'); END;"));
+            Log.Initialize((int)LOG.Always, (int)LOG.Error, db);
+            string tag = Guid.NewGuid().ToString();
+
+            Log.Error(new string('C', 51), tag);
+            Log.Error("Test", tag);
+
+            Assert.Equal(new[] { "Test" }, db.EventLogs.Select(r => r.Category).ToArray());
+        }
     }
 }

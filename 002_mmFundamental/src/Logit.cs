@@ -57,9 +57,13 @@ namespace mmFundamental
             catch 
             {
                 string m = string.Format("Failure setting the event log, Please run as admin once.");
-                // Logit here may try the event log again and throw once more, because the source
-                // may still not exist.
-                Logit(LOG.Error, "Starting", m, null);
+                try
+                {
+                    // Logit tries the event log again, which throws once more while the source
+                    // does not exist; the message box is shown all the same.
+                    Logit(LOG.Error, "Starting", m, null);
+                }
+                catch { }
                 System.Windows.Forms.MessageBox.Show(m);
             }
         }
@@ -144,10 +148,18 @@ namespace mmFundamental
                 try
                 {
                     // Shares the context used elsewhere, so SubmitChanges also commits any other
-                    // pending edits on it; a failing insert stays queued and is retried on every
-                    // later submit.
+                    // pending edits on it; a failing insert is taken back off it, so that it does
+                    // not fail every later submit.
                     m_db.EventLogs.InsertOnSubmit(logEvent);
-                    m_db.SubmitChanges();
+                    try
+                    {
+                        m_db.SubmitChanges();
+                    }
+                    catch
+                    {
+                        m_db.EventLogs.DeleteOnSubmit(logEvent);
+                        throw;
+                    }
                 }
                 catch (Exception e)
                 {
