@@ -101,6 +101,12 @@ namespace mmTests
             Assert.Empty(Recorded(db));
             Assert.Empty(InventoryUpdate.Received);
 
+            // An empty answer is an Error too.
+            TestInventoryUpdate.Answer = "";
+            Run(new CustomerLink("MM1", true, 0, 1000000m, 1000000, 0));
+            Assert.Empty(Recorded(db));
+
+            TestInventoryUpdate.Answer = null;
             Run(new CustomerLink("MM1", true, 0, 1000000m, 1000000, 0));
             Assert.Equal(new int?[] { 1, 1 }, Recorded(db).Select(tx => tx.TxStatus));
         }
@@ -108,14 +114,29 @@ namespace mmTests
         [Fact]
         public void OutOfBoundsValuesAreSentAsZeroAndFlagged()
         {
-            string db = Prepare(Insert + "(1, '4006381333931', 2, 500, 1, NULL), (2, '4006381333948', 2, 5, 50, NULL), (3, '4006381333955', 2, 5, NULL, NULL);");
+            // Row 4 has no transaction type, so it is rejected unsent; row 5 has no price.
+            string db = Prepare(Insert + "(1, '4006381333931', 2, 500, 1, NULL), (2, '4006381333948', 2, 5, 50, NULL), (3, '4006381333955', 2, 5, NULL, NULL)," +
+                                         " (4, '4006381333962', NULL, 5, 1, NULL), (5, '4006381333979', 2, NULL, 1, NULL);");
 
             Run(new CustomerLink("MM1", true, 0, 100m, 10, 0));
 
             // Normal (1) or-ed with InvalidPrice (2) or InvalidCount (4).
-            Assert.Equal(new int?[] { 3, 5, 5 }, Recorded(db).Select(tx => tx.TxType));
-            Assert.Equal(new[] { 0m, 5m, 5m }, InventoryUpdate.Received.Select(line => line.price));
-            Assert.Equal(new[] { 1, 0, 0 }, InventoryUpdate.Received.Select(line => line.quantity));
+            Assert.Equal(new int?[] { 3, 5, 5, 1, 3 }, Recorded(db).Select(tx => tx.TxType));
+            Assert.Equal(new int?[] { 1, 1, 1, 3, 1 }, Recorded(db).Select(tx => tx.TxStatus));
+            Assert.Equal(new[] { 0m, 5m, 5m, 0m }, InventoryUpdate.Received.Select(line => line.price));
+            Assert.Equal(new[] { 1, 0, 0, 1 }, InventoryUpdate.Received.Select(line => line.quantity));
+        }
+
+        [Fact]
+        public void FailedRecordDoesNotHoldUpLaterOnes()
+        {
+            string db = Prepare(Insert + "(1, 'A1', 2, 1, 1, NULL), (2, 'A2', 2, 1, 1, NULL), (3, 'A3', 2, 1, 1, NULL);" +
+                                "CREATE TRIGGER RefuseTwo BEFORE INSERT ON ProductAuditTx WHEN NEW.ProductAudit_ID = 2 BEGIN SELECT RAISE(ABORT, 'refused'); END;");
+
+            Run(new CustomerLink("MM1", true, 0, 1000000m, 1000000, 0));
+
+            Assert.Equal(new long?[] { 1, 3 }, Recorded(db).Select(tx => tx.ProductAudit_ID));
+            Assert.Equal(3, InventoryUpdate.Received.Count);
         }
 
         [Fact]
@@ -125,8 +146,8 @@ namespace mmTests
 
             Run(new CustomerLink("MM1", true, 0, 1000000m, 1000000, 1));
 
-            Assert.Equal(2, Recorded(db).Length);
-            Assert.Equal(2, InventoryUpdate.Received.Count);
+            Assert.Single(Recorded(db));
+            Assert.Single(InventoryUpdate.Received);
         }
 
         [Fact]

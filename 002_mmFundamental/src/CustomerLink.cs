@@ -181,6 +181,7 @@ namespace mmFundamental
             catch (Exception ex)
             {
                 Log.Error("SyncronizeDatabase", ex.Message);
+                throw;
             }
             Log.Debug("SyncronizeDatabase", "Done");
         }
@@ -304,15 +305,15 @@ namespace mmFundamental
                             }
                             catch (Exception ex)
                             {
+                               // Taken back off the context, so that it does not fail every later save.
+                               m_db.ProductAuditTxes.DeleteOnSubmit(productItemTx);
                                Log.Error("ProcessEntries", "Error writing to db", ex);
                             }
-                            // successCount is still 0 until the first success, and 0 % 1000 is 0,
-                            // so this also fires after every rejected row before the first
-                            // accepted one. The progress value is integer division, e.g. 999 /
-                            // 1000 gives 0, and it only reaches 1 when every item succeeded.
-                            if (0 == (successCount % 1000))
+                            // Fires once for every 1000th accepted record, with the percentage of
+                            // the records so far that were accepted.
+                            if (STATUS.OK == status && 0 == (successCount % 1000))
                             {
-                                worker.ReportProgress(successCount / itemCount);
+                                worker.ReportProgress(successCount * 100 / itemCount);
                                 message = string.Format("{0} of {1} records accepted", successCount, itemCount);
                                 Log.Info("ProcessEntries", message);
                             }
@@ -325,11 +326,11 @@ namespace mmFundamental
                             Log.Error("ProcessEntries", "Error from webservice");
                             break;
                         }
-                        // A limit of zero means no limit. The check is strictly greater than, so
-                        // with a limit of 500 the loop stops after the 501st accepted record.
+                        // A limit of zero means no limit. With a limit of 500 the loop stops after
+                        // the 500th accepted record.
                         if (0 != m_maxRecordCount)
                         {
-                            if (successCount > m_maxRecordCount)
+                            if (successCount >= m_maxRecordCount)
                             {
                                 message = string.Format("Max Records [{0}] Sent. Process terminated {0}", m_maxRecordCount);
                                 Log.Info("ProcessEntries", message);
@@ -343,6 +344,7 @@ namespace mmFundamental
                 catch (Exception ex)
                 {
                     Log.Error("ProcessEntries", "Error processing db", ex);
+                    throw;
                 }
             }
         }
@@ -380,10 +382,8 @@ namespace mmFundamental
             {
                 transactionTime = DateTime.Now;
             }
-            // Value throws InvalidOperationException when TransactionType is null; that exception
-            // escapes this method and is caught by the outer handler in DoWork, which ends the
-            // batch.
-            transactionType = (int)GetTransactionType(productAudit.TransactionType.Value);
+            // A null TransactionType maps to Unknown, so the row is rejected below.
+            transactionType = (int)GetTransactionType(productAudit.TransactionType ?? 0);
             // Normal, with InvalidCount and InvalidPrice or-ed in below for out-of-bounds values.
             productItemTx.TxType = (int)TXTYPE.Normal;
             int xAdjustment;
@@ -393,7 +393,7 @@ namespace mmFundamental
                 // if the adjustment is very high, do not process
                 if (0 < m_maxValidCount)
                 {
-                    if (xAdjustment > m_maxValidCount)
+                    if (Math.Abs(xAdjustment) > m_maxValidCount)
                     {
                         xAdjustment = 0;
                         productItemTx.TxType |= (int)TXTYPE.InvalidCount;
@@ -417,9 +417,13 @@ namespace mmFundamental
             }
             if (m_sendPrice)
             {
-                // The cast throws if Price is null. When m_sendPrice is false, price stays 0 and
-                // no limit check runs.
-                price = Math.Abs((decimal)productAudit.Price);
+                // A null Price is sent as 0 and flagged, as a null count is. When m_sendPrice is
+                // false, price stays 0 and no limit check runs.
+                if (null == productAudit.Price)
+                {
+                    productItemTx.TxType |= (int)TXTYPE.InvalidPrice;
+                }
+                price = Math.Abs(productAudit.Price ?? 0);
                 if (0 < m_maxValidPrice)
                 {
                     if (price > m_maxValidPrice)
@@ -452,9 +456,8 @@ namespace mmFundamental
             // Rejected without calling the service, so it is logged and never retried.
             if (0 != transactionType)
             {
-                // The loop runs until some branch sets a status. A call that returns an empty or
-                // null response without throwing sets none, so that case repeats the call with no
-                // delay and no retry count.
+                // The loop runs until some branch sets a status; a failed call is retried up to
+                // m_retryCount times.
                 while (status == STATUS.Unknown)
                 {
                     try
@@ -467,6 +470,11 @@ namespace mmFundamental
                             storeInfo.POS, storeInfo.storeNumber, storeInfo.transactionCount,
                              transactionNumber, transactionTime);       
                             responce = webSvc.WriteUpdates(storeInfo.POS, ref storeInfo.storeNumber, storeInfo.transactionCount, storeInfo.transaction);                    
+                            // An empty or null response is an Error, like StoreNotFound.
+                            if (string.IsNullOrEmpty(responce))
+                            {
+                                status = STATUS.Error;
+                            }
                         }
                         catch (System.ServiceModel.Security.SecurityNegotiationException ex)
                         {
@@ -532,6 +540,8 @@ namespace mmFundamental
                 productItemTx.TxResponce = "";
 
             }
+            // Each record has its own client; Abort releases its channel and never throws.
+            webSvc.Abort();
             productItemTx.TxStatus = (int)status;
             return status;
         }
