@@ -28,15 +28,15 @@ namespace mmFundamental
         public static event CustomEventHandler LogEvent;
 
         const string m_eventSource = "Merchant Magic";
-        const string m_eventLogX = "Gallalin";
+        const string m_eventLogName = "Gallalin";
         static mmDbServiceDataContext m_db;
 
         /// <summary>
         /// Default threshold until Initialize; messages whose LOG value is above this number are
         /// skipped.
         /// </summary>
-        static int m_eventLogLevel = 3;
-        static int m_dbLogLevel = 3;
+        static int m_eventLogLevel = (int)LOG.Info;
+        static int m_dbLogLevel = (int)LOG.Info;
     
         /// <summary>
         /// Must run before any logging: m_db stays null until then, and a database write before it
@@ -52,11 +52,11 @@ namespace mmFundamental
                 // SourceExists and CreateEventSource need admin rights the first time; when run
                 // without them, the catch reports it through Logit and a message box.
                 if (!System.Diagnostics.EventLog.SourceExists(m_eventSource))
-                    System.Diagnostics.EventLog.CreateEventSource(m_eventSource, m_eventLogX);
+                    System.Diagnostics.EventLog.CreateEventSource(m_eventSource, m_eventLogName);
             }
             catch 
             {
-                string m = string.Format("Failure setting the event log, Please run as admin once.");
+                string m = "Failure setting the event log, Please run as admin once.";
                 try
                 {
                     // Logit tries the event log again, which throws once more while the source
@@ -110,19 +110,19 @@ namespace mmFundamental
             logEvent.Loglevel = (int)loglevel;
             logEvent.EventTime = DateTime.Now;
             logEvent.Category = category;
-            string m_message = message;
+            string fullMessage = message;
             if (exception != null)
             {
                 // Only one inner level is included; deeper inner exceptions are dropped.
                 if (exception.InnerException != null)
-                    m_message = String.Format("{0} - exception: {1} Inner exception {2}", message, exception.Message, exception.InnerException.Message);
+                    fullMessage = String.Format("{0} - exception: {1} Inner exception {2}", message, exception.Message, exception.InnerException.Message);
                 else
-                    m_message = String.Format("{0} - exception: {1}", message, exception.Message);
+                    fullMessage = String.Format("{0} - exception: {1}", message, exception.Message);
             }
-            logEvent.Description = m_message;
+            logEvent.Description = fullMessage;
 
             string logLevel = String.Empty;
-            EventLogEntryType eventLogTYpe = EventLogEntryType.Information;
+            EventLogEntryType eventLogType = EventLogEntryType.Information;
            
             switch (loglevel)
             {
@@ -130,18 +130,18 @@ namespace mmFundamental
                 case LOG.Debug: logLevel = "Debug"; break;
                 case LOG.Trace: logLevel = "Trace"; break;
                 case LOG.Info: logLevel = "Info"; break;
-                case LOG.Warning: logLevel = "Warning"; eventLogTYpe = EventLogEntryType.Warning; break;
-                case LOG.Error: logLevel = "Error"; eventLogTYpe = EventLogEntryType.Error; break;
+                case LOG.Warning: logLevel = "Warning"; eventLogType = EventLogEntryType.Warning; break;
+                case LOG.Error: logLevel = "Error"; eventLogType = EventLogEntryType.Error; break;
                 case LOG.Never: logLevel = "Never"; break;
             }
 
-            // Reuses m_message as the full line, e.g. "<time>:  Error - Starting Failure...",
+            // Reuses fullMessage for the whole line, e.g. "<time>:  Error - Starting Failure...",
             // which is what the event log, debugger and listeners get.
-            m_message = String.Format("{0}:  {1} - {2} {3}", logEvent.EventTime, logLevel, logEvent.Category, logEvent.Description);
+            fullMessage = String.Format("{0}:  {1} - {2} {3}", logEvent.EventTime, logLevel, logEvent.Category, logEvent.Description);
             // Lower LOG values count as more important: a message passes when its value is at or
             // below the threshold.
             if ((int)loglevel <= m_eventLogLevel)
-                System.Diagnostics.EventLog.WriteEntry(m_eventSource, m_message, eventLogTYpe, 234);
+                System.Diagnostics.EventLog.WriteEntry(m_eventSource, fullMessage, eventLogType, 234);
 
             if ((int)loglevel <= m_dbLogLevel)
             {
@@ -165,15 +165,15 @@ namespace mmFundamental
                 {
                     // Database failures go to the system event log as a warning instead of being
                     // thrown, so logging alone never raises a database error.
-                    System.Diagnostics.EventLog.WriteEntry(m_eventSource, m_message+e.Message, EventLogEntryType.Warning, 234);
+                    System.Diagnostics.EventLog.WriteEntry(m_eventSource, fullMessage+e.Message, EventLogEntryType.Warning, 234);
                 }
             }
 
             if (Debugger.IsAttached) 
-                System.Diagnostics.Debug.WriteLine(m_message);
+                System.Diagnostics.Debug.WriteLine(fullMessage);
 
             // Listeners are raised for every message, whatever the thresholds.
-            OnRaiseLogEvent(new CustomEventArgs(m_message, m_eventLogLevel, (int)loglevel));
+            OnRaiseLogEvent(new CustomEventArgs(fullMessage, m_eventLogLevel, (int)loglevel));
         }
 
         static void OnRaiseLogEvent(CustomEventArgs e)
