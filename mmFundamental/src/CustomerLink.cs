@@ -3,8 +3,6 @@ using System.Linq;
 using System.ComponentModel;
 using mmCore;
 using mmFundamental.InventoryUpdateService;
-using Linq = System.Data.Linq;
-using Common = System.Data.Linq.Mapping;
 
 namespace mmFundamental
 {
@@ -361,7 +359,6 @@ namespace mmFundamental
             Log.Debug("SendToWebService", "Sending");
             InventoryUpdateClient webSvc = new InventoryUpdateClient();
             StoreInfo storeInfo = new StoreInfo ();
-            StoreResponse storeResponce = new StoreResponse ();
             storeInfo.storeNumber = m_storeNumber;
             storeInfo.POS = m_posSystem;
             storeInfo.transactionCount = 1;
@@ -383,19 +380,19 @@ namespace mmFundamental
                 transactionTime = DateTime.Now;
             }
             // A null TransactionType maps to Unknown, so the row is rejected below.
-            transactionType = (int)GetTransactionType(productAudit.TransactionType ?? 0);
+            transactionType = (int)GetTransactionType(productAudit.TransactionType ?? (int)CvTransactionType.Unknown);
             // Normal, with InvalidCount and InvalidPrice or-ed in below for out-of-bounds values.
             productItemTx.TxType = (int)TXTYPE.Normal;
-            int xAdjustment;
+            int adjustment;
             if (null != productAudit.AdjustNew)
             {
-                xAdjustment = productAudit.AdjustNew.Value;
+                adjustment = productAudit.AdjustNew.Value;
                 // if the adjustment is very high, do not process
                 if (0 < m_maxValidCount)
                 {
-                    if (Math.Abs(xAdjustment) > m_maxValidCount)
+                    if (Math.Abs(adjustment) > m_maxValidCount)
                     {
-                        xAdjustment = 0;
+                        adjustment = 0;
                         productItemTx.TxType |= (int)TXTYPE.InvalidCount;
                     }
                 }
@@ -403,11 +400,11 @@ namespace mmFundamental
                 // Every other type is sent as a magnitude, so -3 becomes 3.
                 if ((int)TransactionType.InventoryAdjustment == transactionType)
                 {
-                    quantity = xAdjustment;
+                    quantity = adjustment;
                 }
                 else
                 {
-                    quantity = Math.Abs(xAdjustment);
+                    quantity = Math.Abs(adjustment);
                 }
             }
             else
@@ -452,9 +449,9 @@ namespace mmFundamental
             productItemTx.TxNumber = storeInfo.transactionCount;
 
             string exceptionMessage = string.Empty;
-            // A zero transaction type means GetTransactionType found no mapping. The row is marked
-            // Rejected without calling the service, so it is logged and never retried.
-            if (0 != transactionType)
+            // An Unknown transaction type means GetTransactionType found no mapping. The row is
+            // marked Rejected without calling the service, so it is logged and never retried.
+            if ((int)TransactionType.Unknown != transactionType)
             {
                 // The loop runs until some branch sets a status; a failed call is retried up to
                 // m_retryCount times.
@@ -528,7 +525,7 @@ namespace mmFundamental
                     }
                     catch (Exception ex)
                     {
-                        string message = string.Format("Send Error, Processing Error");
+                        string message = "Send Error, Processing Error";
                         Log.Error("SendToWebService", message,ex);
                         status = STATUS.Error;
                     }
